@@ -7,6 +7,7 @@ using System.ServiceModel;
 using KNmAret1BD.ServiceReference;
 namespace KactusServer
 {
+    //Bajo Mono el texto de una FaultException solo llega al cliente con IncludeExceptionDetailInFaults
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerSession, IncludeExceptionDetailInFaults = true)]
     public class KNmAret1WCF : IKNmAret1WCF
     {

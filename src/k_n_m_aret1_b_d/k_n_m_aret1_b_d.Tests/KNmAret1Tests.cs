@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using System.ServiceModel;
 using System.Text;
 using KactusServer;
-using KNmAret1BD;
 using Xunit;
 namespace KNmAret1BD.Tests
 {
