@@ -237,7 +237,6 @@ namespace KNmAret1BD
             try
             {
                 com.AS_Execute(ProviderName, CommandText, ref Params, ref OwnerData);
-                return;
             }
             catch (System.ServiceModel.FaultException e)
             {
@@ -324,7 +323,7 @@ namespace KNmAret1BD
             {
                 object[] idataOut;
                 int result = com.Generic(idataIn, out idataOut);
-                pDataOUT = (Object)idataOut;
+                pDataOUT = idataOut;
                 return result;
             }
             catch (System.ServiceModel.FaultException e)
@@ -394,7 +393,7 @@ namespace KNmAret1BD
                 object[] vpre = (object[])pArrPrograma;
                 object[] ivo;
                 com.BuscarPathProgramaArreglo(vpre, pStParams, pStTipUsua, pStCodUsua, out ivo);
-                pDataOUT = (Object)ivo;
+                pDataOUT = ivo;
             }
             catch (System.ServiceModel.FaultException e)
             {
@@ -417,8 +416,7 @@ namespace KNmAret1BD
             try
             {
                 object[] vSchedule = (object[])pDataIN;
-                int result = com.GenerarRMT(vSchedule);
-                return result;
+                return com.GenerarRMT(vSchedule);
             }
             catch (System.ServiceModel.FaultException e)
             {
@@ -466,7 +464,7 @@ namespace KNmAret1BD
                 object[] vIdataIN = (object[])pDataIN;
                 object[] vIdataOUT;
                 int result = com.EjecutarSQL(vIdataIN, out vIdataOUT, out pStError);
-                pDataOUT = (Object)vIdataOUT;
+                pDataOUT = vIdataOUT;
                 return result;
             }
             catch (System.ServiceModel.FaultException e)
@@ -479,7 +477,7 @@ namespace KNmAret1BD
                 object[] vIdataIN = (object[])pDataIN;
                 object[] vIdataOUT;
                 int result = com.EjecutarSQL(vIdataIN, out vIdataOUT, out pStError);
-                pDataOUT = (Object)vIdataOUT;
+                pDataOUT = vIdataOUT;
                 return result;
             }
             catch (System.TimeoutException)
@@ -488,7 +486,7 @@ namespace KNmAret1BD
                 object[] vIdataIN = (object[])pDataIN;
                 object[] vIdataOUT;
                 int result = com.EjecutarSQL(vIdataIN, out vIdataOUT, out pStError);
-                pDataOUT = (Object)vIdataOUT;
+                pDataOUT = vIdataOUT;
                 return result;
             }
             catch (Exception ex)
@@ -504,7 +502,7 @@ namespace KNmAret1BD
                 object[] vIdataIN = (object[])pDataIn;
                 object[] vIdataOUT;
                 int result = com.ExecRemoteFunction(pStMetodo, vIdataIN, out vIdataOUT, out pStError);
-                pDataOut = (Object)vIdataOUT;
+                pDataOut = vIdataOUT;
                 return result;
             }
             catch (System.ServiceModel.FaultException e)
@@ -530,7 +528,7 @@ namespace KNmAret1BD
                 object[] vIdataIN = (object[])pDataIn;
                 object[] vIdataOUT;
                 int result = com.Procesar(vIdataIN, out vIdataOUT, out pStError);
-                pDataOut = (Object)vIdataOUT;
+                pDataOut = vIdataOUT;
                 return result;
             }
             catch (System.ServiceModel.FaultException e)
