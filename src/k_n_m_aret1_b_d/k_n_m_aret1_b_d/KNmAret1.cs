@@ -149,7 +149,7 @@ namespace KNmAret1BD
             }
             catch (System.TimeoutException ex)
             {
-                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + this.Message);
+                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + this.MensajeInactividad);
             }
             catch (Exception ex)
             {
@@ -174,7 +174,7 @@ namespace KNmAret1BD
             }
             catch (System.TimeoutException ex)
             {
-                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + this.Message);
+                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + this.MensajeInactividad);
             }
             catch (Exception ex)
             {
@@ -199,7 +199,7 @@ namespace KNmAret1BD
             }
             catch (System.TimeoutException ex)
             {
-                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + this.Message);
+                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + this.MensajeInactividad);
             }
             catch (Exception ex)
             {
@@ -224,7 +224,7 @@ namespace KNmAret1BD
             }
             catch (System.TimeoutException ex)
             {
-                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + this.Message);
+                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + this.MensajeInactividad);
             }
             catch (Exception ex)
             {
@@ -246,7 +246,7 @@ namespace KNmAret1BD
             { throw new System.Runtime.InteropServices.COMException(e.Message); }
             catch (System.TimeoutException ex)
             {
-                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + this.Message);
+                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + this.MensajeInactividad);
             }
             catch (Exception ex)
             {
@@ -254,7 +254,7 @@ namespace KNmAret1BD
             }
         }
 
-        string Message = "El tiempo de inactividad ha sido superado, por favor ingrese nuevamente";
+        string MensajeInactividad = "El tiempo de inactividad ha sido superado, por favor ingrese nuevamente";
         public KNmAret1()
         {
 
@@ -331,10 +331,10 @@ namespace KNmAret1BD
                 throw new System.Runtime.InteropServices.COMException(e.Message);
             }
             catch (System.ServiceModel.CommunicationException e)
-            { throw new System.Runtime.InteropServices.COMException(e.GetType().FullName + this.Message); }
+            { throw new System.Runtime.InteropServices.COMException(e.GetType().FullName + this.MensajeInactividad); }
             catch (System.TimeoutException ex)
             {
-                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + this.Message);
+                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + this.MensajeInactividad);
             }
             catch (Exception ex)
             {
@@ -353,10 +353,10 @@ namespace KNmAret1BD
                 throw new System.Runtime.InteropServices.COMException(e.Message);
             }
             catch (System.ServiceModel.CommunicationException e)
-            { throw new System.Runtime.InteropServices.COMException(e.GetType().FullName + "  " + this.Message); }
+            { throw new System.Runtime.InteropServices.COMException(e.GetType().FullName + "  " + this.MensajeInactividad); }
             catch (System.TimeoutException ex)
             {
-                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + "  " + this.Message);
+                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + "  " + this.MensajeInactividad);
             }
             catch (Exception ex)
             {
@@ -375,10 +375,10 @@ namespace KNmAret1BD
                 throw new System.Runtime.InteropServices.COMException(e.Message);
             }
             catch (System.ServiceModel.CommunicationException e)
-            { throw new System.Runtime.InteropServices.COMException(e.GetType().FullName + "  " + this.Message); }
+            { throw new System.Runtime.InteropServices.COMException(e.GetType().FullName + "  " + this.MensajeInactividad); }
             catch (System.TimeoutException ex)
             {
-                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + "  " + this.Message);
+                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + "  " + this.MensajeInactividad);
             }
             catch (Exception ex)
             {
@@ -400,10 +400,10 @@ namespace KNmAret1BD
                 throw new System.Runtime.InteropServices.COMException(e.Message);
             }
             catch (System.ServiceModel.CommunicationException e)
-            { throw new System.Runtime.InteropServices.COMException(e.GetType().FullName + "  " + this.Message); }
+            { throw new System.Runtime.InteropServices.COMException(e.GetType().FullName + "  " + this.MensajeInactividad); }
             catch (System.TimeoutException ex)
             {
-                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + "  " + this.Message);
+                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + "  " + this.MensajeInactividad);
             }
             catch (Exception ex)
             {
@@ -423,10 +423,10 @@ namespace KNmAret1BD
                 throw new System.Runtime.InteropServices.COMException(e.Message);
             }
             catch (System.ServiceModel.CommunicationException e)
-            { throw new System.Runtime.InteropServices.COMException(e.GetType().FullName + "  " + this.Message); }
+            { throw new System.Runtime.InteropServices.COMException(e.GetType().FullName + "  " + this.MensajeInactividad); }
             catch (System.TimeoutException ex)
             {
-                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + "  " + this.Message);
+                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + "  " + this.MensajeInactividad);
             }
             catch (Exception ex)
             {
@@ -446,10 +446,10 @@ namespace KNmAret1BD
                 throw new System.Runtime.InteropServices.COMException(e.Message);
             }
             catch (System.ServiceModel.CommunicationException e)
-            { throw new System.Runtime.InteropServices.COMException(e.GetType().FullName + "  " + this.Message); }
+            { throw new System.Runtime.InteropServices.COMException(e.GetType().FullName + "  " + this.MensajeInactividad); }
             catch (System.TimeoutException ex)
             {
-                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + "  " + this.Message);
+                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + "  " + this.MensajeInactividad);
             }
             catch (Exception ex)
             {
@@ -510,10 +510,10 @@ namespace KNmAret1BD
                 throw new System.Runtime.InteropServices.COMException(e.Message);
             }
             catch (System.ServiceModel.CommunicationException e)
-            { throw new System.Runtime.InteropServices.COMException(e.GetType().FullName + "  " + this.Message); }
+            { throw new System.Runtime.InteropServices.COMException(e.GetType().FullName + "  " + this.MensajeInactividad); }
             catch (System.TimeoutException ex)
             {
-                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + "  " + this.Message);
+                throw new System.Runtime.InteropServices.COMException(ex.GetType().FullName + "  " + this.MensajeInactividad);
             }
             catch (Exception ex)
             {
